@@ -1,0 +1,7 @@
+namespace ChartboostSDK {
+    public enum CBStatusBarBehavior { Ignore, RespectButtons, Respect }
+    /// <summary>
+    /// Values start at 1, not 0; casting zero matches no member.
+    /// </summary>
+    public enum CBLevelType {  HIGHEST_LEVEL_REACHED = 1, CURRENT_AREA = 2, CHARACTER_LEVEL = 3, OTHER_SEQUENTIAL = 4, OTHER_NONSEQUENTIAL = 5 }
+}
