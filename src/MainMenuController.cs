@@ -22,11 +22,12 @@ public class MainMenuController : MonoBehaviour {
 
 		Time.timeScale = 1;
 		// GetInt returns 0 for a missing key, so this runs once on a fresh install. It turns sound
-		// and music on, then sets First.
+		// and music on, starts at level 1, then sets First.
 		if (PlayerPrefs.GetInt ("First") == 0) {
 			AudioListener.volume = 1;
 			PlayerPrefs.SetInt ("Sound", 1);
 			PlayerPrefs.SetInt ("Music", 1);
+			PlayerPrefs.SetInt ("Level Number", 1);
 			btnSound.isOn = true;
 			BtnMusic.isOn = true;
 			PlayerPrefs.SetInt("First",1);

@@ -333,6 +333,7 @@ void Start ()
 		
 		 if(PlayerPrefs.GetInt ("Sound") == 1)
 		{
+			GunSwipeSound.Play ();
 		}
 	}
 
