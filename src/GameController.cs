@@ -121,7 +121,7 @@ public class GameController : MonoBehaviour {
                    
                     FarmingAreaMeasure.value += 1.0f;
                     // Seeds, water and spray show per level 2, 3 and 4 when an area is counted;
-                    // the matching exit handler hides seeds and water but not spray.
+                    // the exit handler hides them again.
                     seeds.SetActive(true);
                     Destroy(col.gameObject);
                 }
@@ -213,6 +213,10 @@ public class GameController : MonoBehaviour {
         if (PlayerPrefs.GetInt("Level Number") == 3)
         {
             Water.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("Level Number") == 4)
+        {
+            Spray.SetActive(false);
         }
         
     }

@@ -128,8 +128,8 @@ public class gameManager : MonoBehaviour {
 		}			
 
 		PlayerMaterial = GameObject.FindWithTag ("Material").GetComponent<MeshRenderer> ().materials [0];
-		// "EquipedItem" must be a valid index into TractorTaxtures.
-		PlayerMaterial.mainTexture = TractorTaxtures [PlayerPrefs.GetInt ("EquipedItem")];				
+		// "EquipeItem", the item equipped in the store, must be a valid index into TractorTaxtures.
+		PlayerMaterial.mainTexture = TractorTaxtures [PlayerPrefs.GetInt ("EquipeItem")];				
 
 		// Index 0 to 3 uses the area slider and index 4 uses the harvesting slider. Any higher
 		// index shows neither.
@@ -195,7 +195,7 @@ public class gameManager : MonoBehaviour {
 				}																	
 			}																		
 
-			if (gameTime <= 0 && !isGameOver && !missionCompleted)					
+			if (gameTime <= 0 && !isGameOver)					
 			{																		
 				minutes = 0;														
 				seconds = 0;														
@@ -246,6 +246,7 @@ public class gameManager : MonoBehaviour {
 		// The bonus is saved straight away, before any dialog, so it is kept even if the player
 		// leaves during the waits below.
 		PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + 100);				
+		isGameOver = true;
 
 		hud.SetActive (false);														
 
