@@ -38,7 +38,7 @@ namespace UnityEngine
 				if (!c.started && c.isEnabled && c.gameObject.activeSelf) { c.started = true; c.Call("Start"); }
 			foreach (var message in new[] { "FixedUpdate", "Update" })
 				foreach (var c in components)
-					if (c.started && c.isEnabled && c.gameObject.activeSelf && !c.isDestroyed) c.Call(message);
+					if (c.started && c.isEnabled && c.gameObject.activeSelf) c.Call(message);
 
 			foreach (var routine in coroutines.ToArray()) routine.Resume();
 			coroutines.RemoveAll(r => r.done);
