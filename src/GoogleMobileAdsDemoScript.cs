@@ -46,9 +46,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
 	public void ShowRewardBasedVideo()
 	{
-		if (isRewardedVideoLoaded ()) {
-			RewardBasedVideoAd.Instance.Show ();
-		}
+		RewardBasedVideoAd.Instance.Show ();
 	}
 
 	AdRequest CreateAdRequest()
