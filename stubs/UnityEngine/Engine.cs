@@ -71,7 +71,6 @@ namespace UnityEngine
 		static void Clear()
 		{
 			foreach (var o in objects.ToArray()) o.Vanish();
-			objects.Clear();
 			coroutines.Clear();
 			destroyed.Clear();
 		}
@@ -99,13 +98,12 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		/// <summary>Copies a GameObject, or a component's GameObject, at a place.</summary>
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		/// <summary>Copies a GameObject and its components at a place.</summary>
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
-			var source = original as GameObject ?? ((Component)(Object)original).gameObject;
-			var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
-			copy.SetActive(source.activeSelf);
-			foreach (var c in source.components.Skip(1))
+			var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
+			copy.SetActive(original.activeSelf);
+			foreach (var c in original.components.Skip(1))
 			{
 				var clone = (Component)c.MemberwiseClone();
 				clone.gameObject = copy;
@@ -114,7 +112,7 @@ namespace UnityEngine
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return original is GameObject ? (T)(Object)copy : (T)(Object)copy.components[source.components.IndexOf((Component)(Object)original)];
+			return copy;
 		}
 
 		/// <summary>The object goes at the end of the frame.</summary>
