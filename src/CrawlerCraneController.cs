@@ -42,7 +42,7 @@ public class CrawlerCraneController : MonoBehaviour {
         {
             // The arm moves only while its Y angle is within 30 to 70; the snaps below pin it back
             // onto those bounds after each step.
-            if (FrontArm.transform.localEulerAngles.y > 30)
+            if (FrontArm.transform.localEulerAngles.y >= 30)
             {
                 if (FrontArm.transform.localEulerAngles.y < 70)
                 {

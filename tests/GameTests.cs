@@ -142,13 +142,17 @@ public class GameTests : Host
 
 		manager.OpenUrl("https://example.org/");
 		Assert.Contains("Application.OpenURL https://example.org/", Log);
-		manager.Menu();
-		Engine.Frame(0.25f);
-		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 		manager.Retry();
 		Engine.Frame(0.25f);
 		Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
+		BuildGame(1);
+		manager.Menu();
+		Engine.Frame(0.25f);
+		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+		BuildGame(1);
 		manager.Next();
+		Engine.Frame(0.25f);
+		Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
 		Assert.Equal(2, PlayerPrefs.GetInt("Level Number"));
 	}
 

@@ -8,24 +8,27 @@ public class MenuTests : Host
 	MainMenuController menu;
 	AudioSource music, sound, click;
 
-	/// <summary>The main menu scene, built as the scene sets it, and its first frame.</summary>
-	void BuildMenu()
+	/// <summary>The main menu scene, with the menu and its camera off for Start to turn on, and its first frame.</summary>
+	void BuildMenu(bool soundEnabled = true)
 	{
 		Add<GoogleMobileAdsDemoScript>("Admob", "Admob");
 		music = Add<AudioSource>("Music", "Music");
 		sound = Add<AudioSource>("Vehicle sound", "Sound");
+		sound.enabled = soundEnabled;
 		click = Add<AudioSource>("Menu");
 		click.playOnAwake = false;
 		menu = click.gameObject.AddComponent<MainMenuController>();
 		menu.btnSound = Add<Toggle>("Sound toggle");
 		menu.BtnMusic = Add<Toggle>("Music toggle");
 		menu.MainMenu = Obj("MainMenu");
+		menu.MainMenu.SetActive(false);
 		menu.ExitPanel = Obj("ExitPanel");
 		menu.ExitPanel.SetActive(false);
 		menu.Store = Obj("Store");
 		menu.LevelSelection = Obj("LevelSelection");
 		menu.StoreObjects = Obj("StoreObjects");
 		menu.MainMenuCamera = Obj("MainMenuCamera");
+		menu.MainMenuCamera.SetActive(false);
 		menu.Loading = Add<bl_SceneLoader>("Loading");
 		menu.AdmobRewadsBtn = Obj("AdmobRewadsBtn");
 		menu.AdmobRewadsBtn.SetActive(false);
@@ -35,7 +38,7 @@ public class MenuTests : Host
 	[Fact]
 	public void FreshInstallTurnsEverythingOnAndStartsAtLevelOne()
 	{
-		BuildMenu();
+		BuildMenu(false);
 		foreach (var key in new[] { "Sound", "Music", "First", "Level Number" }) Assert.Equal(1, PlayerPrefs.GetInt(key));
 		Assert.True(menu.btnSound.isOn && menu.BtnMusic.isOn);
 		Assert.True(sound.enabled && music.isPlaying);

@@ -37,6 +37,7 @@ public class StoreTests : Host
 		store.buy_button = Obj("buy");
 		store.select_button = Obj("select");
 		store.selected_button = Obj("selected");
+		store.selected_button.SetActive(false);
 		store.NECMessage = Obj("NECMessage");
 		store.NECMessage.SetActive(false);
 		store.ConfirmBuy = Obj("ConfirmBuy");
@@ -124,6 +125,7 @@ public class StoreTests : Host
 		store.BtnController("Proceed");
 		Engine.Frame(0.25f);
 		Assert.Equal("LevelSelection", SceneManager.GetActiveScene().name);
+		BuildStore(0, "0");
 		store.BtnController("Back");
 		Engine.Frame(0.25f);
 		Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);

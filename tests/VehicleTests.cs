@@ -75,6 +75,9 @@ public class VehicleTests : Host
 		crane.FrontArmSlider.value = 13;
 		Run(100);
 		Assert.Equal(30, crane.FrontArm.transform.localEulerAngles.y);
+		crane.FrontArmSlider.value = 10;
+		Hold(KeyCode.A, 2);
+		Assert.Equal(31, crane.FrontArm.transform.localEulerAngles.y);
 
 		Hold(KeyCode.E, 4);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, crane.Hooks.GetComponent<Rigidbody>().constraints);

@@ -196,12 +196,6 @@ namespace UnityEngine
 
 		/// <summary>A message of the player loop: Awake, Start, FixedUpdate or Update.</summary>
 		internal virtual void Call(string message, object value = null) { }
-
-		internal override void Vanish()
-		{
-			base.Vanish();
-			gameObject.components.Remove(this);
-		}
 	}
 
 	public class Behaviour : Component
