@@ -180,12 +180,11 @@ public class MenuTests : Host
 	[Fact]
 	public void VehicleMenuButtonsLoadTheirScenes()
 	{
-		var main = Add<MainController>("Main");
-		var buttons = new System.Action[] { main.Excavator, main.CraneControll, main.BullDozerControls, main.LifterControlls };
 		var scenes = new[] { "ExcavatorControll", "CraneControll", "BullDozerControls", "LifterControlls" };
 		for (var i = 0; i < 4; i++)
 		{
-			buttons[i]();
+			var main = Add<MainController>("Main");
+			new System.Action[] { main.Excavator, main.CraneControll, main.BullDozerControls, main.LifterControlls }[i]();
 			Engine.Frame(0.25f);
 			Assert.Equal(scenes[i], SceneManager.GetActiveScene().name);
 		}

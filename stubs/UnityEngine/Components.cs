@@ -124,7 +124,7 @@ namespace UnityEngine
 
 	public sealed class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
+		const float fieldOfView = 60;
 
 		/// <summary>The active camera tagged "MainCamera".</summary>
 		public static Camera main

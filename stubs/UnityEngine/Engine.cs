@@ -18,7 +18,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Object> destroyed = new List<Object>();
 
-		public static int frameCount { get; private set; }
+		internal static int frameCount { get; private set; }
 
 		/// <summary>
 		/// Plays one frame of the given length: Awake and Start where due, FixedUpdate, Update,
