@@ -35,7 +35,7 @@ public class CameraIndexChange : MonoBehaviour {
 	void Update () 
 	{
 		//check is c have been pressed to switch camera in our array
-		if(Input.GetKeyDown(KeyCode.C))
+		if(Input.GetKeyDown(KeyCode.C) && cameras.Length>0)
 		{
 			//set current camera with next one
 			currentCameraIndex++;
@@ -65,11 +65,11 @@ public class CameraIndexChange : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Same cycling as the C key, for an on-screen button; with an empty array the else branch
-	/// indexes -1 and throws.
+	/// Same cycling as the C key, for an on-screen button; with an empty array it does nothing.
 	/// </summary>
 	public void changeCamera()
 	{
+		if(cameras.Length==0) return;
 		//set current camera with next one
 		currentCameraIndex++;
 		Debug.Log("C button has been pressed. Switching to the next camera");

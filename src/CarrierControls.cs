@@ -73,8 +73,8 @@ public class CarrierControls : MonoBehaviour {
                 UpperInclined.transform.localEulerAngles = new Vector3(89, 0, 0);
                 LeftLeverBig.transform.localEulerAngles = new Vector3(90, 0, 0);
                 RightLeverBig.transform.localEulerAngles = new Vector3(90, 0, 0);
-                LeftLeverSmall.transform.localEulerAngles = new Vector3(90, 0, 0);
-                RightLeverSmall.transform.localEulerAngles = new Vector3(90, 0, 0);
+                LeftLeverSmall.transform.localEulerAngles = new Vector3(70, 0, 0);
+                RightLeverSmall.transform.localEulerAngles = new Vector3(70, 0, 0);
             }
         }
         // The lower arm is driven only by its slider, with the same 70 to 89 degree limits as the

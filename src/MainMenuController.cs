@@ -61,7 +61,7 @@ public class MainMenuController : MonoBehaviour {
 			BtnMusic.isOn = true;
 		} else if (PlayerPrefs.GetInt ("Music") == 0) {
 			BtnMusic.isOn = false;
-			GameObject.FindWithTag("Music").GetComponent<AudioSource> ().Stop ();
+			GameObject.FindWithTag("Music").GetComponent<AudioSource> ().Pause ();
 		}
 		LevelSelection.SetActive (false);
 		Store.SetActive (false);

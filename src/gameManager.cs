@@ -290,9 +290,10 @@ public class gameManager : MonoBehaviour {
 		// The slider runs from 0 to 100, so hp is taken in those units. Failure starts once it
 		// reaches 0 or less.
 		PlayerHealthSlider.value -= hp;												
-		if (PlayerHealthSlider.value <= 0)											
+		if (PlayerHealthSlider.value <= 0 && !isGameOver)											
 		{																			
 			StartCoroutine (MissionFailed ());										
+			isGameOver = true;
 		}																			
 	}																				
 

@@ -53,6 +53,9 @@ public class MenuTests : Host
 		BuildMenu();
 		Assert.False(menu.btnSound.isOn || menu.BtnMusic.isOn);
 		Assert.False(sound.enabled || music.isPlaying);
+		menu.BtnMusic.isOn = true;
+		menu.ToggleMusic();
+		Assert.True(music.isPlaying);
 	}
 
 	[Fact]

@@ -42,7 +42,7 @@ public class VehicleTests : Host
 		Assert.Equal(new[] { 70f, 120, 120, 25, 25 }, new[] { X(carrier.UpperInclined), X(carrier.LeftLeverBig), X(carrier.RightLeverBig), X(carrier.LeftLeverSmall), X(carrier.RightLeverSmall) });
 		carrier.UpperInclinedSlider.value = 6;
 		Run(100);
-		Assert.Equal(new[] { 89f, 90, 90, 90, 90 }, new[] { X(carrier.UpperInclined), X(carrier.LeftLeverBig), X(carrier.RightLeverBig), X(carrier.LeftLeverSmall), X(carrier.RightLeverSmall) });
+		Assert.Equal(new[] { 89f, 90, 90, 70, 70 }, new[] { X(carrier.UpperInclined), X(carrier.LeftLeverBig), X(carrier.RightLeverBig), X(carrier.LeftLeverSmall), X(carrier.RightLeverSmall) });
 
 		carrier.LowerInclinedSlider.value = 13;
 		Run(100);
