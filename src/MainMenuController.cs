@@ -44,14 +44,14 @@ public class MainMenuController : MonoBehaviour {
 	{
 		// Values other than 0 or 1 leave the sources and toggle as they are.
 		if (PlayerPrefs.GetInt ("Sound") == 1) {
-			foreach (GameObject AllSounds in Sounds) {
-				AllSounds.GetComponent<AudioSource> ().enabled = true;
+			foreach (GameObject sound in Sounds) {
+				sound.GetComponent<AudioSource> ().enabled = true;
 			}
 			btnSound.isOn = true;
 		} else if (PlayerPrefs.GetInt ("Sound") == 0) {
-			foreach(GameObject AllSounds in Sounds)
+			foreach(GameObject sound in Sounds)
 			{
-				AllSounds.GetComponent<AudioSource> ().enabled = false;
+				sound.GetComponent<AudioSource> ().enabled = false;
 			}
 			btnSound.isOn = false;
 		}
@@ -225,9 +225,9 @@ public class MainMenuController : MonoBehaviour {
 		if(btnSound.isOn)
 		{
 			PlayerPrefs.SetInt ("Sound", 1);
-			foreach(GameObject AllSounds in Sounds)
+			foreach(GameObject sound in Sounds)
 			{
-				AllSounds.GetComponent<AudioSource> ().enabled = true;
+				sound.GetComponent<AudioSource> ().enabled = true;
 			}
 			// Called after Sound is set to 1 so the click can be heard. Turning sound off plays no
 			// click.
@@ -236,9 +236,9 @@ public class MainMenuController : MonoBehaviour {
 		else
 		{
 			PlayerPrefs.SetInt ("Sound", 0);
-			foreach(GameObject AllSounds in Sounds)
+			foreach(GameObject sound in Sounds)
 			{
-				AllSounds.GetComponent<AudioSource> ().enabled = false;
+				sound.GetComponent<AudioSource> ().enabled = false;
 			}
 		}
 	}
