@@ -181,7 +181,7 @@ public class MainMenuController : MonoBehaviour {
 		StoreObjects.SetActive (false);
 		Store.SetActive (false);
 		buttonClick ();
-		UnityHeyzapApplovin ();
+		UnityOrHeyzapAd ();
 	}
 	public void StoreToLevelSelection()
 	{
@@ -190,7 +190,7 @@ public class MainMenuController : MonoBehaviour {
 		MainMenuCamera.SetActive (true);
 		Store.SetActive (false);
 		buttonClick ();
-		UnityHeyzapApplovin ();
+		UnityOrHeyzapAd ();
 	}
 	public void LevelSelectionToStore()
 	{
@@ -272,7 +272,7 @@ public class MainMenuController : MonoBehaviour {
 	/// <summary>
 	/// If no network has an ad ready, nothing is shown.
 	/// </summary>
-	void UnityHeyzapApplovin()
+	void UnityOrHeyzapAd()
 	{
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
