@@ -167,7 +167,6 @@ public class gameManager : MonoBehaviour {
 			{																		
 					PlayerPrefs.SetInt ("Level Completed", PlayerPrefs.GetInt ("Level Completed") + 1);
 			}																								
-			missionCompleted = true;																			
 		}
 
 		if( IfLevelConsistTime)														
