@@ -187,7 +187,7 @@ public class gameManager : MonoBehaviour {
 				// This is a separate counter, not derived from gameTime. It wraps to 0 once it
 				// passes 90, so the third field stays two digits.
 				miliseconds += Time.deltaTime * 100;								
-				gamePlayTime.text = string.Format ("{00:00}:{01:00}:{02:00}", minutes, seconds, miliseconds);  			
+				gamePlayTime.text = string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, miliseconds);  			
 				if (miliseconds > 90) {												
 					miliseconds = 0;												
 
