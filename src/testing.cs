@@ -10,8 +10,7 @@ public class testing : MonoBehaviour {
 	public float RotationSpeed;
 	public float LocalEulerXUpward;
 	public float LocalEulerXDownWard;
-	private  float localUpwardPlus1;
-	private float localDownWardPlus1;
+	private  float localUpwardPlus2;
 	private float localDownWardMinus1;
 	private float LocalUpWardMinus1;
 	public Vector3 ReasetMaxVector = new Vector3(89,0,0);
@@ -20,8 +19,8 @@ public class testing : MonoBehaviour {
 	void Start () {
 		// These set a window from Upward minus 1 to Upward plus 2, e.g. 44 to 47 for 45; lowering
 		// the arm inside it snaps to ReasetMaxVector.
-		localUpwardPlus1 = LocalEulerXUpward + 2;
-		localDownWardPlus1 = LocalEulerXDownWard - 1;
+		localUpwardPlus2 = LocalEulerXUpward + 2;
+		localDownWardMinus1 = LocalEulerXDownWard - 1;
 		LocalUpWardMinus1 = LocalEulerXUpward -1;
 	}
 	
@@ -56,7 +55,7 @@ public class testing : MonoBehaviour {
 				
 				loaderFront.transform.Rotate (Vector3.left, RotationSpeed);
 			}
-			if (loaderFront.transform.localEulerAngles.x < localUpwardPlus1) {
+			if (loaderFront.transform.localEulerAngles.x < localUpwardPlus2) {
 				if (loaderFront.transform.localEulerAngles.x > LocalUpWardMinus1) {
 					Debug.Log ("aaa");
 					loaderFront.transform.localEulerAngles = ReasetMaxVector;
